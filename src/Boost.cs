@@ -1,0 +1,4 @@
+public class Boost
+{
+	public float RemainingCooldownTime;
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class GameGUIManager : wqLocalSingletonBehaviour<GameGUIManager>
+{
+	[SerializeField]
+	private GameObject blocker;
+
+	public void UIBlockerSetActive(bool active)
+	{
+		blocker.SetActive(active);
+	}
+}

@@ -1,0 +1,4 @@
+public class ResourcesAmount
+{
+	public int gem;
+}
