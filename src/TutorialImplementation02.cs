@@ -163,7 +163,7 @@ public class TutorialImplementation02 : TutorialImplementation
 	/// <summary>
 	/// Waits for the fourth return, which HandleWorkerReturnedHome deliberately skips so that this
 	/// coroutine does the advancing. Each productCreated event starts another copy until the
-	/// handler is removed.
+	/// handler is removed; only the first copy to finish waiting advances.
 	/// </summary>
 	IEnumerator ShowNextWhenFarmCollectedAndWoodProducedCoroutine()
 	{			
@@ -171,6 +171,8 @@ public class TutorialImplementation02 : TutorialImplementation
 		{
 			yield return null;
 		}		
+		if (!productCreatedEventAssociated)
+			yield break;
 		cachedProductionBuilding.productCreated_event -= ShowNextWhenFarmCollectedAndWoodProduced;
 		productCreatedEventAssociated = false;
 		Next();

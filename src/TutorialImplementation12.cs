@@ -23,11 +23,13 @@ public class TutorialImplementation12 : TutorialImplementation
 	
 	/// <summary>
 	/// The first step is shown, but the tip stays hidden and the blocker stays off until a humorist
-	/// appears.
+	/// appears; where one already has, its tip stays shown.
 	/// </summary>
 	public override void Launch ()
 	{
 		base.Launch();		
+		if (humoristWasCreatedHandlerCalled)
+			return;
 		tip.gameObject.SetActive(false);	
 		GameGUIManager.I.UIBlockerSetActive(false);
 	}

@@ -52,7 +52,7 @@ public class TutorialTests
 		Play(2, "timescale 1", null, "click res1", null, "click res2", null, "return", null, "return", "step 1, blocker on",
 			"click res1", null, "return", "step 2, blocker on",
 			"click area", "area clicked\nstep -, blocker on",
-			"finish area", null, "return", null, "product", "step 3, blocker on",
+			"finish area", null, "product", "step -, blocker on", "product", null, "return", "step 3, blocker on",
 			"click res1", null, "click res2", null, "return", "step 4, blocker on",
 			"click res1", null, "click res2", null, "return", null, "return", "step 5, blocker on",
 			"click res1", null, "click res2", "res2 clicked\nstep -, blocker on",
@@ -101,6 +101,8 @@ public class TutorialTests
 		Assert.Equal(new Vector3(0, 0, -20), tip.localPosition);
 		Assert.Equal("step -, blocker off", host.Run("click humorist"));
 		Assert.Same(((Component)Object.FindObjectOfType(typeof(TutorialImplementation12))).transform, tip.parent);
+
+		Play(12, "humorist", "step -, blocker on", "timescale 1", "step 0, blocker on", "click humorist", "step -, blocker off");
 	}
 
 	[Fact]
