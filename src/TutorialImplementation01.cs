@@ -39,7 +39,7 @@ public class TutorialImplementation01 : TutorialImplementation
 			cachedHouse = FindObjectOfType(typeof(House)) as House;						
 		}	
 		
-		cachedWorker = (cachedHouse.workers[0] as Worker);							
+		cachedWorker = cachedHouse.workers[0];							
 	}
 	
 	void OnResourceButton_Clicked(tk2dUIItem btn)

@@ -33,7 +33,7 @@ public class TutorialImplementation02 : TutorialImplementation
 			yield return null;	
 			cachedHouse = FindObjectOfType(typeof(House)) as House;						
 		}
-		cachedWorker = (cachedHouse.workers[0] as Worker);	
+		cachedWorker = cachedHouse.workers[0];	
 		
 		cachedBuildingArea = FindObjectOfType(typeof(BuildingArea)) as BuildingArea;
 	}
