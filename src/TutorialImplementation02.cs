@@ -5,7 +5,7 @@ using System.Linq;
 public class TutorialImplementation02 : TutorialImplementation
 {		
 	private int resourcesPicked;
-	private int resourcedPicked2;
+	private int resourcesPicked2;
 	private House cachedHouse;
 	private Worker cachedWorker;
 	private BuildingArea cachedBuildingArea;
@@ -21,7 +21,7 @@ public class TutorialImplementation02 : TutorialImplementation
 		base.Awake();
 		cachedWorkerEventAssociated = false;		
 		resourcesPicked = 0;
-		resourcedPicked2 = 0;
+		resourcesPicked2 = 0;
 		returnedToHomeCount = 0;
 	}
 	
@@ -132,9 +132,9 @@ public class TutorialImplementation02 : TutorialImplementation
 	void HandleRes2Clicked(tk2dUIItem btn)	
 	{
 		ObjButton_Clicked(btn);	
-		++resourcedPicked2;
+		++resourcesPicked2;
 		// Only the second pick hides the hint and starts waiting for the workers.
-		if (resourcedPicked2 == 2)
+		if (resourcesPicked2 == 2)
 		{	
 			HideCurrent();
 			StartCoroutine(WaitAllWorkersArrive());
